@@ -11,7 +11,6 @@ using Microsoft.Win32;
 using System.DirectoryServices;
 using System.Configuration;
 using PMHelpDesk.ProvisionServices;
-using PMHelpDesk.HelpdeskService;
 
 namespace PMHelpDesk
 {
@@ -521,7 +520,7 @@ namespace PMHelpDesk
         [STAThread]
         static void Main()
         {
-            Application.Run(new FormPMHelpDesk());
+            System.Windows.Forms.Application.Run(new FormPMHelpDesk());
         }
 
         // ----------------------------------------
@@ -1190,7 +1189,15 @@ namespace PMHelpDesk
         void DoSplash()
         {
             FormSplash s = new FormSplash();
-            s.ShowDialog();
+            try
+            {
+                s.ShowDialog();
+            }
+            finally
+            {
+                // The constructor aborts this thread; the splash closes with it.
+                s.Dispose();
+            }
         }       
 
         private void FormPMHelpDesk_FormClosed(object sender, FormClosedEventArgs e)

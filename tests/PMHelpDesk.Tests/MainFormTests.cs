@@ -1,0 +1,78 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Security.Principal;
+using System.Windows.Forms;
+using System.Xml;
+using Xunit;
+
+namespace PMHelpDesk.Tests
+{
+    public class MainFormTests
+    {
+        [Fact]
+        public void StartsWithConfiguredUrlsAndCurrentUserAndStaysOpenWithoutDirectory()
+        {
+            Ui.Run(() =>
+            {
+                using (Dialogs dialogs = new Dialogs())
+                using (FormPMHelpDesk form = Ui.StartMainForm())
+                {
+                    ComboBox urls = Ui.Get<ComboBox>(form, "comboBoxURL");
+                    Assert.Equal(new object[] { "http://127.0.0.1:8731/ProvisionSvc", "https://provision.corp.example.com/ProvisionSvc" },
+                        System.Linq.Enumerable.Cast<object>(urls.Items));
+                    Assert.Equal("http://127.0.0.1:8731/ProvisionSvc", urls.Text);
+                    Assert.Equal(WindowsIdentity.GetCurrent().Name, form.PsoId);
+                    Assert.Contains("Obrotro Password Manager HelpDesk\n", dialogs.All);
+                    Assert.True(form.Visible);
+                }
+            });
+        }
+
+        [Fact]
+        public void HelpMenusOpenAboutAndExitCloses()
+        {
+            Ui.Run(() =>
+            {
+                using (Dialogs dialogs = new Dialogs())
+                using (FormPMHelpDesk form = Ui.StartMainForm())
+                {
+                    dialogs.Seen.Clear();
+                    Ui.Get<MenuItem>(form, "menuItem5").PerformClick();
+                    Ui.Get<MenuItem>(form, "menuItem2").PerformClick();
+                    Assert.Equal(2, dialogs.Seen.Count);
+                    Assert.All(dialogs.Seen, d => Assert.Contains("Version 1.0.0", d));
+
+                    Ui.Get<MenuItem>(form, "menuItem4").PerformClick();
+                    Assert.False(form.Visible);
+                }
+            });
+        }
+
+        [Fact]
+        public void TypingAUrlRewritesTheConfigFile()
+        {
+            string config = "PMHelpDesk.exe.config";
+            string before = File.ReadAllText(config);
+            try
+            {
+                Ui.Run(() =>
+                {
+                    using (Dialogs dialogs = new Dialogs())
+                    using (FormPMHelpDesk form = Ui.StartMainForm())
+                    {
+                        Ui.Get<ComboBox>(form, "comboBoxURL").Text = "http://127.0.0.1:9/Other";
+                    }
+                });
+                XmlDocument doc = new XmlDocument();
+                doc.Load(config);
+                Assert.Equal("http://127.0.0.1:9/Other", doc.SelectSingleNode(
+                    "configuration/appSettings/add[@key='PMHelpDesk.ProvisionServices.ProvisionSvc']/@value").Value);
+            }
+            finally
+            {
+                File.WriteAllText(config, before);
+            }
+        }
+    }
+}

@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace PMHelpDesk.Tests
+{
+    /// <summary>
+    /// Runs test bodies on a UI thread of their own, reaches the forms' private controls, and
+    /// answers the dialogs the program opens, since nobody sits at the Xvfb screen.
+    /// </summary>
+    internal static class Ui
+    {
+        private static readonly BlockingCollection<Action> s_work = new BlockingCollection<Action>();
+
+        /// <summary>
+        /// One UI thread serves every test: Mono's forms misbehave once a second UI thread
+        /// follows an ended one.
+        /// </summary>
+        static Ui()
+        {
+            Thread t = new Thread(() => { foreach (Action a in s_work.GetConsumingEnumerable()) a(); });
+            t.IsBackground = true;
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+        }
+
+        public static void Run(Action body)
+        {
+            Exception failure = null;
+            using (ManualResetEvent done = new ManualResetEvent(false))
+            {
+                s_work.Add(() => { try { body(); } catch (Exception e) { failure = e; } finally { done.Set(); } });
+                done.WaitOne();
+            }
+            if (failure != null)
+                throw new Exception(failure.Message, failure);
+        }
+
+        public static T Get<T>(object owner, string field)
+        {
+            return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        public static void Call(object owner, string method, params object[] args)
+        {
+            owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
+        }
+
+        /// <summary>The main form as Main starts it, shown, with its Load run.</summary>
+        public static FormPMHelpDesk StartMainForm()
+        {
+            FormPMHelpDesk form = new FormPMHelpDesk();
+            form.Show();
+            System.Windows.Forms.Application.DoEvents();
+            return form;
+        }
+    }
+
+    /// <summary>
+    /// Records and closes every modal window that opens on this thread while it is alive: each
+    /// entry is the window's title, a newline, then its message or its labels.
+    /// </summary>
+    internal sealed class Dialogs : IDisposable
+    {
+        private readonly System.Windows.Forms.Timer m_timer = new System.Windows.Forms.Timer();
+        public readonly List<string> Seen = new List<string>();
+
+        public Dialogs()
+        {
+            m_timer.Interval = 100;
+            m_timer.Tick += delegate
+            {
+                foreach (Form f in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!f.Modal || !f.Visible)
+                        continue;
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    string body = text != null ? (string)text.GetValue(f) : Labels(f);
+                    Seen.Add(f.Text + "\n" + body);
+                    f.Close();
+                }
+            };
+            m_timer.Start();
+        }
+
+        private static string Labels(Control c)
+        {
+            string s = "";
+            foreach (Control child in c.Controls)
+                s += child.Text + "\n" + Labels(child);
+            return s;
+        }
+
+        public string All { get { return string.Join("\n--\n", Seen.ToArray()); } }
+
+        public void Dispose()
+        {
+            m_timer.Dispose();
+        }
+    }
+}
