@@ -656,11 +656,10 @@ namespace PMHelpDesk
                     LST_Results.Items.Add(string1);
 
                     ShowStatus("Sending ResetRequest ...");
-                    // A null result is the only case counted as an error in the results list. A
-                    // non-null response whose status is not success is still listed as successful,
-                    // and ProcessResponse then shows its own error dialog.
+                    // A null result, or a response whose status is not success, is listed and
+                    // counted as an error; ProcessResponse shows a failure's own error dialog.
                     ResetResponseType respReset = (ResetResponseType)sh.DoRequest(reqReset);
-                    if (respReset != null)
+                    if (respReset != null && respReset.status == ResultType.success)
                     {
                         ShowStatus("Receiving ResetResponse ...");
                         string1 = "Processing Successful: " + psoId + "...";
@@ -674,6 +673,8 @@ namespace PMHelpDesk
                         ShowStatus(string1);
                         LST_Results.Items.Add(string1);
                         errorcount = 1;
+                        if (respReset != null)
+                            ProcessResponse(respReset);
                     }
                     //-------End Reset a User------
                 }

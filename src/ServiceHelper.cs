@@ -222,7 +222,9 @@ namespace PMHelpDesk
             // Gives the allowed values of a custom field, or when it lists none, a one-element
             // array holding the field's text.
             string[] enums=null;
-            XmlNodeList enumElements = node.SelectNodes("/field-enum");
+            XmlNamespaceManager nsmgr = new XmlNamespaceManager(node.OwnerDocument.NameTable);
+            nsmgr.AddNamespace(PREFIX, URI_CTXS);
+            XmlNodeList enumElements = node.SelectNodes(PREFIX + ":field-enum", nsmgr);
             if (enumElements.Count > 0)
             {
                 ArrayList values = new ArrayList();
