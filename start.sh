@@ -3,6 +3,7 @@
 set -e
 cd "$(dirname "$0")"
 dotnet build -v q -nologo
+bash stubs/ldap/start.sh
 if ! pgrep -f ProvisionStub.exe >/dev/null; then
     (cd stubs/provision/bin/Debug/net48 && nohup mono ProvisionStub.exe >/tmp/provision-stub.log 2>&1 &)
 fi

@@ -13,6 +13,9 @@ namespace PMHelpDesk.Tests
         [Fact]
         public void StartsWithConfiguredUrlsAndCurrentUserAndStaysOpenWithoutDirectory()
         {
+            Ldap.Stop();
+            try
+            {
             Ui.Run(() =>
             {
                 using (Dialogs dialogs = new Dialogs())
@@ -23,10 +26,15 @@ namespace PMHelpDesk.Tests
                         System.Linq.Enumerable.Cast<object>(urls.Items));
                     Assert.Equal("http://127.0.0.1:8731/ProvisionSvc", urls.Text);
                     Assert.Equal(WindowsIdentity.GetCurrent().Name, form.PsoId);
-                    Assert.Contains("Obrotro Password Manager HelpDesk\n", dialogs.All);
+                    Assert.StartsWith("Obrotro Password Manager HelpDesk\nError = ", dialogs.All);
                     Assert.True(form.Visible);
                 }
             });
+            }
+            finally
+            {
+                Ldap.Start();
+            }
         }
 
         [Fact]

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -103,6 +105,28 @@ namespace PMHelpDesk.Tests
         public void Dispose()
         {
             m_timer.Dispose();
+        }
+    }
+
+    /// <summary>The directory stand-in: stopped for the tests of a missing directory, then started again.</summary>
+    internal static class Ldap
+    {
+        private const string PidFile = "/tmp/pmhelpdesk-ldap/slapd.pid";
+
+        public static void Start()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "stubs/ldap/start.sh")))
+                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+            Process.Start("bash", Path.Combine(dir, "stubs/ldap/start.sh")).WaitForExit();
+        }
+
+        public static void Stop()
+        {
+            // slapd removes its pid file once it has shut down.
+            Process.Start("kill", File.ReadAllText(PidFile).Trim()).WaitForExit();
+            while (File.Exists(PidFile))
+                Thread.Sleep(100);
         }
     }
 }
