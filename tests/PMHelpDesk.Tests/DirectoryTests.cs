@@ -12,20 +12,10 @@ namespace PMHelpDesk.Tests
             return list.Items.Cast<object>().Select(o => o.ToString()).ToArray();
         }
 
-        private static void WithForm(System.Action<FormPMHelpDesk, Dialogs> body)
-        {
-            Ui.Run(() =>
-            {
-                using (Dialogs dialogs = new Dialogs())
-                using (FormPMHelpDesk form = Ui.StartMainForm())
-                    body(form, dialogs);
-            });
-        }
-
         [Fact]
         public void ListsEachUserSortedAtStartAndOnRefresh()
         {
-            WithForm((form, dialogs) =>
+            Ui.WithMainForm((form, dialogs) =>
             {
                 ListBox users = Ui.Get<ListBox>(form, "LST_ADUsers");
                 string[] expected = { "jsmith (John Smith)", "kbrown (Kim Brown)", "mjones (Mary Jones)" };
@@ -41,7 +31,7 @@ namespace PMHelpDesk.Tests
         [Fact]
         public void TestADConnectionReportsSuccessOrTheStoppedDirectory()
         {
-            WithForm((form, dialogs) =>
+            Ui.WithMainForm((form, dialogs) =>
             {
                 Button test = Ui.Get<Button>(form, "BTN_ADTest");
                 test.PerformClick();
@@ -64,7 +54,7 @@ namespace PMHelpDesk.Tests
         [Fact]
         public void FilterCheckBoxesEnableTheirTextBoxes()
         {
-            WithForm((form, dialogs) =>
+            Ui.WithMainForm((form, dialogs) =>
             {
                 foreach (string[] pair in new[] { new[] { "CHK_ADScemaPath", "TXT_SchemaPath" }, new[] { "CHK_CustomRootOU", "TXT_CustomRootOU" } })
                 {
@@ -82,7 +72,7 @@ namespace PMHelpDesk.Tests
         [Fact]
         public void AddAndRemoveMoveAccountsBetweenTheLists()
         {
-            WithForm((form, dialogs) =>
+            Ui.WithMainForm((form, dialogs) =>
             {
                 ListBox users = Ui.Get<ListBox>(form, "LST_ADUsers");
                 ListBox chosen = Ui.Get<ListBox>(form, "LST_ADUsersSel");
@@ -114,7 +104,7 @@ namespace PMHelpDesk.Tests
         public void ResetOfAUserPickedFromTheDirectoryReachesTheService()
         {
             ProvisionStub stub = Provision.Fresh();
-            WithForm((form, dialogs) =>
+            Ui.WithMainForm((form, dialogs) =>
             {
                 Ui.Get<ListBox>(form, "LST_ADUsers").SelectedIndex = 0;
                 Ui.Get<Button>(form, "BTN_ADSelSgl").PerformClick();

@@ -1,6 +1,5 @@
-using System;
-using System.Configuration;
 using System.IO;
+using System.Linq;
 using System.Security.Principal;
 using System.Windows.Forms;
 using System.Xml;
@@ -16,20 +15,16 @@ namespace PMHelpDesk.Tests
             Ldap.Stop();
             try
             {
-            Ui.Run(() =>
-            {
-                using (Dialogs dialogs = new Dialogs())
-                using (FormPMHelpDesk form = Ui.StartMainForm())
+                Ui.WithMainForm((form, dialogs) =>
                 {
                     ComboBox urls = Ui.Get<ComboBox>(form, "comboBoxURL");
                     Assert.Equal(new object[] { "http://127.0.0.1:8731/ProvisionSvc", "https://provision.corp.example.com/ProvisionSvc" },
-                        System.Linq.Enumerable.Cast<object>(urls.Items));
+                        urls.Items.Cast<object>());
                     Assert.Equal("http://127.0.0.1:8731/ProvisionSvc", urls.Text);
                     Assert.Equal(WindowsIdentity.GetCurrent().Name, form.PsoId);
                     Assert.StartsWith("Obrotro Password Manager HelpDesk\nError = ", dialogs.All);
                     Assert.True(form.Visible);
-                }
-            });
+                });
             }
             finally
             {
@@ -40,20 +35,15 @@ namespace PMHelpDesk.Tests
         [Fact]
         public void HelpMenusOpenAboutAndExitCloses()
         {
-            Ui.Run(() =>
+            Ui.WithMainForm((form, dialogs) =>
             {
-                using (Dialogs dialogs = new Dialogs())
-                using (FormPMHelpDesk form = Ui.StartMainForm())
-                {
-                    dialogs.Seen.Clear();
-                    Ui.Get<MenuItem>(form, "menuItem5").PerformClick();
-                    Ui.Get<MenuItem>(form, "menuItem2").PerformClick();
-                    Assert.Equal(2, dialogs.Seen.Count);
-                    Assert.All(dialogs.Seen, d => Assert.Contains("Version 1.0.0", d));
+                Ui.Get<MenuItem>(form, "menuItem5").PerformClick();
+                Ui.Get<MenuItem>(form, "menuItem2").PerformClick();
+                Assert.Equal(2, dialogs.Seen.Count);
+                Assert.All(dialogs.Seen, d => Assert.Contains("Version 1.0.0", d));
 
-                    Ui.Get<MenuItem>(form, "menuItem4").PerformClick();
-                    Assert.False(form.Visible);
-                }
+                Ui.Get<MenuItem>(form, "menuItem4").PerformClick();
+                Assert.False(form.Visible);
             });
         }
 
@@ -64,14 +54,7 @@ namespace PMHelpDesk.Tests
             string before = File.ReadAllText(config);
             try
             {
-                Ui.Run(() =>
-                {
-                    using (Dialogs dialogs = new Dialogs())
-                    using (FormPMHelpDesk form = Ui.StartMainForm())
-                    {
-                        Ui.Get<ComboBox>(form, "comboBoxURL").Text = "http://127.0.0.1:9/Other";
-                    }
-                });
+                Ui.WithMainForm((form, dialogs) => Ui.Get<ComboBox>(form, "comboBoxURL").Text = "http://127.0.0.1:9/Other");
                 XmlDocument doc = new XmlDocument();
                 doc.Load(config);
                 Assert.Equal("http://127.0.0.1:9/Other", doc.SelectSingleNode(

@@ -11,17 +11,13 @@ namespace PMHelpDesk.Tests
         {
             string[] listed = null;
             string seen = null;
-            Ui.Run(() =>
+            Ui.WithMainForm((form, shown) =>
             {
-                using (Dialogs shown = new Dialogs())
-                using (FormPMHelpDesk form = Ui.StartMainForm())
-                {
-                    shown.Seen.Clear();
-                    Ui.Get<ListBox>(form, "LST_ADUsersSel").Items.AddRange(accounts);
-                    Ui.Get<Button>(form, "buttonResetUser").PerformClick();
-                    listed = Ui.Get<ListBox>(form, "LST_Results").Items.Cast<object>().Select(o => o.ToString()).ToArray();
-                    seen = shown.All;
-                }
+                shown.Seen.Clear();
+                Ui.Get<ListBox>(form, "LST_ADUsersSel").Items.AddRange(accounts);
+                Ui.Get<Button>(form, "buttonResetUser").PerformClick();
+                listed = Ui.Get<ListBox>(form, "LST_Results").Items.Cast<object>().Select(o => o.ToString()).ToArray();
+                seen = shown.All;
             });
             results = listed;
             dialogs = seen;

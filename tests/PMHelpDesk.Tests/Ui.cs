@@ -50,18 +50,18 @@ namespace PMHelpDesk.Tests
             return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
-        public static void Call(object owner, string method, params object[] args)
+        /// <summary>Runs a body on the main form as Main starts it, shown with its Load run, answering its dialogs.</summary>
+        public static void WithMainForm(Action<FormPMHelpDesk, Dialogs> body)
         {
-            owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
-        }
-
-        /// <summary>The main form as Main starts it, shown, with its Load run.</summary>
-        public static FormPMHelpDesk StartMainForm()
-        {
-            FormPMHelpDesk form = new FormPMHelpDesk();
-            form.Show();
-            System.Windows.Forms.Application.DoEvents();
-            return form;
+            Run(() =>
+            {
+                using (Dialogs dialogs = new Dialogs())
+                using (FormPMHelpDesk form = new FormPMHelpDesk())
+                {
+                    form.Show();
+                    body(form, dialogs);
+                }
+            });
         }
     }
 
