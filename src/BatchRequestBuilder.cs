@@ -100,6 +100,7 @@ namespace PMHelpDesk
             // null stream.
             Stream schemaStream = typeof(BatchRequestBuilder).Assembly.GetManifestResourceStream(c_resourceNameSpace + "cpm-provision.xsd");
             XmlSchema cpmSchema = XmlSchema.Read(schemaStream, new ValidationEventHandler(reader_ValidationEventHandler));
+            schemaStream.Close();
 
             // Validate against the schema.
             XmlDocument doc = new XmlDocument();
@@ -171,12 +172,10 @@ namespace PMHelpDesk
             }
             catch(Exception e)
             {
+                // Any failure in reading, transforming or parsing goes back to the caller.
                 string error = e.Message;
+                throw;
             }
-
-            // Any failure in reading, transforming or parsing ends here, and the caller gets an
-            // empty document with no root element.
-            return new XmlDocument();
         }
 
         /// <summary>

@@ -756,6 +756,7 @@ namespace PMHelpDesk
             catch (System.Runtime.InteropServices.COMException ce)
             {
                 MessageBox.Show("Couldnt connect to the specified Active Directory Path" + "\nError = " + ce.Message + ce.InnerException, "Obrotro Password Manager HelpDesk", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                this.Cursor = Cursors.Arrow;
                 return;
             }
 
@@ -769,10 +770,12 @@ namespace PMHelpDesk
             try
             {
                 TimeSpan Tout = new TimeSpan(0, 0, 60);
+                dsFilter.ClientTimeout = Tout;
             }
             catch (System.Exception ex)
             {
                 MessageBox.Show("Error = " + ex.Message + ex.InnerException, "Obrotro Password Manager HelpDesk", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                this.Cursor = Cursors.Arrow;
                 return;
             }
             string querypath = "(objectCategory=user)";
@@ -822,6 +825,7 @@ namespace PMHelpDesk
             catch (System.Runtime.InteropServices.COMException ce)
             {
                 MessageBox.Show("Couldnt connect to the specified Active Directory Path" + "\nError = " + ce.Message + ce.InnerException, "Obrotro Password Manager HelpDesk", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                this.Cursor = Cursors.Arrow;
                 LST_ADUsers.EndUpdate();
                 return;
             }
@@ -858,7 +862,8 @@ namespace PMHelpDesk
 
             try
             {
-                foreach (SearchResult searchResult in dsFilter.FindAll())
+                using (SearchResultCollection searchResults = dsFilter.FindAll())
+                foreach (SearchResult searchResult in searchResults)
                 {
                     ResultPropertyCollection resultPropertyCollection = searchResult.Properties;
 
@@ -975,19 +980,20 @@ namespace PMHelpDesk
         private void comboBoxURL_TextChanged(object sender, EventArgs e)
         {
             string alternValue = this.comboBoxURL.Text;
-            // Every text change rewrites the whole appSettings value with this one address. The
-            // comma-separated list read at load is replaced, so the next start offers only the
-            // last text typed.
+            // Every text change rewrites the appSettings value with this address first, followed by
+            // the other addresses read at load, so the next start offers it as the default.
+            foreach (object url in comboBoxURL.Items)
+                if (url.ToString() != alternValue)
+                    alternValue += ", " + url;
             Set("PMHelpDesk.ProvisionServices.ProvisionSvc", alternValue);
         }
 
         /** Set AlternateURL at the config file */
         private void Set(string keyName, string keyValue)
         {
-            // The path is relative, so it resolves against the current working directory. The file
-            // must already hold an add element with this key, or node is null and the next line
-            // throws.
-            string fileName = Assembly.GetExecutingAssembly().GetName().Name + ".exe.config";
+            // The file beside the program, whatever the working directory. It must already hold an
+            // add element with this key, or node is null and the next line throws.
+            string fileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Assembly.GetExecutingAssembly().GetName().Name + ".exe.config");
             XmlDocument doc = new XmlDocument();
             doc.Load(fileName);
             XmlNode node = doc.SelectSingleNode("configuration/appSettings/add[@key='" + keyName + "']");

@@ -406,7 +406,7 @@ namespace PMHelpDesk
             AddRequestType request = new AddRequestType();
             request.executionModeSpecified = true;
             request.executionMode = executionMode;
-            request.requestID = (new Random((int)DateTime.Now.Ticks)).Next().ToString();
+            request.requestID = Guid.NewGuid().ToString();
             request.containerID = container;
             request.returnData = returns;
             // Fixed target name sent with every add.
@@ -543,7 +543,9 @@ namespace PMHelpDesk
             modification.data.Any = new XmlElement[] {BuildCredentialNode( cred)};
             
             ModifyRequestType request = new ModifyRequestType();
-            request.requestID = (new Random((int)DateTime.Now.Ticks)).Next().ToString();
+            request.executionModeSpecified = true;
+            request.executionMode = executionMode;
+            request.requestID = Guid.NewGuid().ToString();
             request.psoID = container;
             request.Any = new XmlElement[] { authToken };
             request.returnData = returns;
@@ -610,8 +612,9 @@ namespace PMHelpDesk
             }
             //Setup DeleteRequestType
             DeleteRequestType request = new DeleteRequestType();
-            request.requestID = (new Random((int)DateTime.Now.Ticks)).Next().ToString();
+            request.requestID = Guid.NewGuid().ToString();
             request.psoID = targetPso;
+            request.executionModeSpecified = true;
             request.executionMode = executionMode;
             request.Any = new XmlElement[] { authToken };
 
@@ -640,8 +643,9 @@ namespace PMHelpDesk
 
             //Setup ResetRequestType
             ResetRequestType request = new ResetRequestType();
-            request.requestID = (new Random((int)DateTime.Now.Ticks)).Next().ToString();
+            request.requestID = Guid.NewGuid().ToString();
             request.psoID = targetPso;
+            request.executionModeSpecified = true;
             request.executionMode = executionMode;
             request.Any = new XmlElement[] { authToken };
 

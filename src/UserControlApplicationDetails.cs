@@ -507,7 +507,9 @@ namespace PMHelpDesk
 					app.PasswordSharingGroup.IsPasswordSharing = true;
 					app.PasswordSharingGroup.GroupName = textBoxSharingGroup.Text;
 					app.PasswordSharingGroup.IsJoin = checkBoxJoin.Checked;
+					app.PasswordSharingGroup.UseJoinAttribute = checkBoxJoinAttr.Checked;
 					app.PasswordSharingGroup.UseNewPassword = checkBoxUseNewPassword.Checked;
+					app.PasswordSharingGroup.UseNewPasswordAttribute = checkBoxNewAttr.Checked;
 				}
 				else
 					app.PasswordSharingGroup.IsPasswordSharing = false;

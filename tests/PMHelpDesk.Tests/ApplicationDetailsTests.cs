@@ -51,6 +51,12 @@ namespace PMHelpDesk.Tests
                     Assert.Null(edited.Fields.Custom2);
                     Assert.True(edited.PasswordSharingGroup.IsPasswordSharing);
                     Assert.Equal("Corp", edited.PasswordSharingGroup.GroupName);
+
+                    Ui.Get<CheckBox>(details, "checkBoxJoinAttr").Checked = true;
+                    Ui.Get<CheckBox>(details, "checkBoxNewAttr").Checked = true;
+                    SharingGroup chosen = details.Application.PasswordSharingGroup;
+                    Assert.True(chosen.UseJoinAttribute);
+                    Assert.True(chosen.UseNewPasswordAttribute);
                 }
             });
         }

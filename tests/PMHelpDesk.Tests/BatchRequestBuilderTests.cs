@@ -107,10 +107,12 @@ namespace PMHelpDesk.Tests
         }
 
         [Fact]
-        public void ConvertToSpmlOfAFileThatCantBeReadGivesTheEmptyDocument()
+        public void ConvertToSpmlOfAFileThatCantBeReadThrows()
         {
             File.Delete(m_file);
-            Assert.Null(BatchRequestBuilder.ConvertToSpml(m_file, "").DocumentElement);
+            Assert.Throws<FileNotFoundException>(() => BatchRequestBuilder.ConvertToSpml(m_file, ""));
+            File.WriteAllText(m_file, "<import");
+            Assert.ThrowsAny<XmlException>(() => BatchRequestBuilder.ConvertToSpml(m_file, ""));
         }
     }
 }

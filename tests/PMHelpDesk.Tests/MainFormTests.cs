@@ -48,20 +48,23 @@ namespace PMHelpDesk.Tests
         }
 
         [Fact]
-        public void TypingAUrlRewritesTheConfigFile()
+        public void TypingAUrlPutsItFirstInTheConfigFileBesideTheProgram()
         {
-            string config = "PMHelpDesk.exe.config";
+            string config = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "PMHelpDesk.exe.config");
             string before = File.ReadAllText(config);
+            string workingFolder = System.Environment.CurrentDirectory;
             try
             {
+                System.Environment.CurrentDirectory = Path.GetTempPath();
                 Ui.WithMainForm((form, dialogs) => Ui.Get<ComboBox>(form, "comboBoxURL").Text = "http://127.0.0.1:9/Other");
                 XmlDocument doc = new XmlDocument();
                 doc.Load(config);
-                Assert.Equal("http://127.0.0.1:9/Other", doc.SelectSingleNode(
+                Assert.Equal("http://127.0.0.1:9/Other, http://127.0.0.1:8731/ProvisionSvc, https://provision.corp.example.com/ProvisionSvc", doc.SelectSingleNode(
                     "configuration/appSettings/add[@key='PMHelpDesk.ProvisionServices.ProvisionSvc']/@value").Value);
             }
             finally
             {
+                System.Environment.CurrentDirectory = workingFolder;
                 File.WriteAllText(config, before);
             }
         }
