@@ -232,7 +232,7 @@ namespace PMHelpDesk
 			this.comboBoxName.Name = "comboBoxName";
 			this.comboBoxName.Size = new System.Drawing.Size(224, 21);
 			this.comboBoxName.TabIndex = 2;
-			this.comboBoxName.SelectedIndexChanged += new System.EventHandler(this.comboBoxAppId_SelectedIndexChanged);
+			this.comboBoxName.SelectedIndexChanged += new System.EventHandler(this.comboBoxName_SelectedIndexChanged);
 			// 
 			// groupBoxSharingGroup
 			// 
@@ -328,7 +328,7 @@ namespace PMHelpDesk
 			}
 		}
 
-		private void comboBoxAppId_SelectedIndexChanged(object sender, System.EventArgs e)
+		private void comboBoxName_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			// Combo items were added in m_appData order, so the selected index is also the array
 			// index.
@@ -361,7 +361,7 @@ namespace PMHelpDesk
 
 			if (m_appData[appIndex].Fields.Custom1FieldName != null)
 			{
-				customField1.CustomFieldName = SetCustomFieldName(m_appData[appIndex].Fields.Custom1FieldName, 1);
+				customField1.CustomFieldName = GetCustomFieldName(m_appData[appIndex].Fields.Custom1FieldName, 1);
 				customField1.CustomFieldValue = m_appData[appIndex].Fields.Custom1;
 				customField1.Enabled = true;
 			}
@@ -370,7 +370,7 @@ namespace PMHelpDesk
 
 			if (m_appData[appIndex].Fields.Custom2FieldName != null)
 			{
-				customField2.CustomFieldName = SetCustomFieldName(m_appData[appIndex].Fields.Custom2FieldName, 2);
+				customField2.CustomFieldName = GetCustomFieldName(m_appData[appIndex].Fields.Custom2FieldName, 2);
 				customField2.CustomFieldValue = m_appData[appIndex].Fields.Custom2;
 				customField2.Enabled = true;
 			}
@@ -395,7 +395,7 @@ namespace PMHelpDesk
 		/// Callers check for null first. An empty name becomes a numbered default, e.g. "Custom
 		/// field 2" for index 2.
 		/// </summary>
-		private string SetCustomFieldName(string fieldName, int index)
+		private string GetCustomFieldName(string fieldName, int index)
 		{
 			if (fieldName.Length == 0)
 				return "Custom field " + index;
@@ -540,7 +540,7 @@ namespace PMHelpDesk
 					customField1.Enabled = false;
 				else
 				{
-					customField1.CustomFieldName = SetCustomFieldName(value.Fields.Custom1FieldName, 1);
+					customField1.CustomFieldName = GetCustomFieldName(value.Fields.Custom1FieldName, 1);
 					customField1.CustomFieldValue = value.Fields.Custom1;
 					customField1.Enabled = true;
 				}
@@ -548,7 +548,7 @@ namespace PMHelpDesk
 					customField2.Enabled = false;
 				else
 				{
-					customField2.CustomFieldName = SetCustomFieldName(value.Fields.Custom2FieldName, 2);
+					customField2.CustomFieldName = GetCustomFieldName(value.Fields.Custom2FieldName, 2);
 					customField2.CustomFieldValue = value.Fields.Custom2;
 					customField2.Enabled = true;
 				}
