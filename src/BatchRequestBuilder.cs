@@ -170,10 +170,9 @@ namespace PMHelpDesk
 
                 return outDoc;
             }
-            catch(Exception e)
+            catch(Exception)
             {
                 // Any failure in reading, transforming or parsing goes back to the caller.
-                string error = e.Message;
                 throw;
             }
         }

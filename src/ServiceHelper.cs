@@ -106,14 +106,14 @@ namespace PMHelpDesk
 
                     // Custom fields are told apart only by their index attribute; only indexes 1
                     // and 2 are read, any others are ignored.
-                    XmlNode customField1 = element.SelectSingleNode(PREFIX + ":fields/" + PREFIX + ":custom-field[@" + "index='1']", nsmgr);
+                    XmlNode customField1 = element.SelectSingleNode(PREFIX + ":fields/" + PREFIX + ":custom-field[@index='1']", nsmgr);
                     if (customField1 != null)
                     {
                         fd.Custom1FieldName = ((XmlElement)customField1).GetAttribute("label");
                         fd.Custom1 = GetCustomFieldEnums(customField1);
                     }
 
-                    XmlNode customField2 = element.SelectSingleNode(PREFIX + ":fields/" + PREFIX + ":custom-field[@" + "index='2']", nsmgr);
+                    XmlNode customField2 = element.SelectSingleNode(PREFIX + ":fields/" + PREFIX + ":custom-field[@index='2']", nsmgr);
                     if (customField2 != null)
                     {
                         fd.Custom2FieldName = ((XmlElement)customField2).GetAttribute("label");
@@ -442,7 +442,7 @@ namespace PMHelpDesk
                 else if (obj is SharingGroup)
                 {
                     element = m_document.CreateElement(PREFIX, childElementName, URI_CTXS);
-                    element.InnerText = (obj as SharingGroup).GroupName; ;
+                    element.InnerText = (obj as SharingGroup).GroupName;
                     
                     if ((obj as SharingGroup).UseJoinAttribute)
                     {
@@ -472,9 +472,7 @@ namespace PMHelpDesk
         /// <returns>XmlElement</returns>
         public XmlElement BuildCredentialNode(PMHelpDesk.Credential cred)
         {
-            XmlElement credElement= null;
-
-            credElement = m_document.CreateElement(PREFIX, "credential", URI_CTXS);
+            XmlElement credElement = m_document.CreateElement(PREFIX, "credential", URI_CTXS);
 
             BuildXmlElement( credElement, "name", cred.Name);
             BuildXmlElement( credElement, "provision-description", cred.ProvisionDescription);
@@ -635,11 +633,9 @@ namespace PMHelpDesk
             XmlElement authToken = doc.CreateElement(PREFIX, "authentication-token", URI_CTXS);
             authToken.InnerText = GetAuthToken();
 
-            PSOIdentifierType psoIdentifier = new PSOIdentifierType();
-            psoIdentifier.ID = psoId;
-
             // Reset always targets the user as a whole, never one credential.
-            PSOIdentifierType targetPso = psoIdentifier;
+            PSOIdentifierType targetPso = new PSOIdentifierType();
+            targetPso.ID = psoId;
 
             //Setup ResetRequestType
             ResetRequestType request = new ResetRequestType();
