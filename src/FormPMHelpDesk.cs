@@ -643,7 +643,7 @@ namespace PMHelpDesk
                 {
                     //-------Reset a User------//
                     ShowStatus("Creating ResetRequest ...");
-                    String string1;
+                    String resultLine;
                     // A new helper is built for each user, so a change to the URL box between runs
                     // takes effect on the next click.
                     ServiceHelper sh = new ServiceHelper(comboBoxURL.Text, UseNTLMAuthSvc);
@@ -651,9 +651,9 @@ namespace PMHelpDesk
 
                     // Call Provision Service
 
-                    string1 = "Processing Username: " + psoId + "...";
-                    ShowStatus(string1);
-                    LST_Results.Items.Add(string1);
+                    resultLine = "Processing Username: " + psoId + "...";
+                    ShowStatus(resultLine);
+                    LST_Results.Items.Add(resultLine);
 
                     ShowStatus("Sending ResetRequest ...");
                     // A null result, or a response whose status is not success, is listed and
@@ -662,16 +662,16 @@ namespace PMHelpDesk
                     if (respReset != null && respReset.status == ResultType.success)
                     {
                         ShowStatus("Receiving ResetResponse ...");
-                        string1 = "Processing Successful: " + psoId + "...";
-                        ShowStatus(string1);
-                        LST_Results.Items.Add(string1);
+                        resultLine = "Processing Successful: " + psoId + "...";
+                        ShowStatus(resultLine);
+                        LST_Results.Items.Add(resultLine);
                         ProcessResponse(respReset);
                     }
                     else
                     {
-                        string1 = "Processing ERROR: " + psoId + "...";
-                        ShowStatus(string1);
-                        LST_Results.Items.Add(string1);
+                        resultLine = "Processing ERROR: " + psoId + "...";
+                        ShowStatus(resultLine);
+                        LST_Results.Items.Add(resultLine);
                         errorcount = 1;
                         if (respReset != null)
                             ProcessResponse(respReset);
@@ -696,14 +696,13 @@ namespace PMHelpDesk
         }
         public string GetLDAPPath(string strSchema)
         {
-            string strLDAPPath = strSchema;
             string[] strPathPieces;
             string strCustPath;
 
 
             // A dotted domain name becomes a chain of dc parts, e.g. "corp.example.com" gives
             // "dc=corp,dc=example,dc=com".
-            strPathPieces = strLDAPPath.Split('.');
+            strPathPieces = strSchema.Split('.');
 
             strCustPath = "";
 
@@ -711,11 +710,11 @@ namespace PMHelpDesk
             {
                 if (strCustPath == "")
                 {
-                    strCustPath = strCustPath + "dc" + "=" + strPathPieces[n];
+                    strCustPath = strCustPath + "dc=" + strPathPieces[n];
                 }
                 else
                 {
-                    strCustPath = strCustPath + "," + "dc" + "=" + strPathPieces[n];
+                    strCustPath = strCustPath + "," + "dc=" + strPathPieces[n];
                 }
             }
             string strPath;
@@ -724,7 +723,7 @@ namespace PMHelpDesk
 
             if (TXT_CustomRootOU.Text != "")
             {
-                strSubPath = "OU" + "=" + TXT_CustomRootOU.Text;
+                strSubPath = "OU=" + TXT_CustomRootOU.Text;
                 strPath = "LDAP://" + strSubPath + "," + strCustPath;
             }
             if (CHK_CustomRootOU.Checked == true)
@@ -732,7 +731,7 @@ namespace PMHelpDesk
                 if (TXT_CustomRootOU.Text != "")
                 {
 
-                    strSubPath = "OU" + "=" + TXT_CustomRootOU.Text;
+                    strSubPath = "OU=" + TXT_CustomRootOU.Text;
                     strPath = "LDAP://" + strSubPath + "," + strCustPath;
                 }
             }
@@ -769,8 +768,7 @@ namespace PMHelpDesk
 
             try
             {
-                TimeSpan Tout = new TimeSpan(0, 0, 60);
-                dsFilter.ClientTimeout = Tout;
+                dsFilter.ClientTimeout = new TimeSpan(0, 0, 60);
             }
             catch (System.Exception ex)
             {
@@ -778,9 +776,7 @@ namespace PMHelpDesk
                 this.Cursor = Cursors.Arrow;
                 return;
             }
-            string querypath = "(objectCategory=user)";
-
-            dsFilter.Filter = querypath;
+            dsFilter.Filter = "(objectCategory=user)";
 
             try
             {
@@ -835,13 +831,11 @@ namespace PMHelpDesk
             dsFilter.SizeLimit = 0;
             dsFilter.PageSize = 1000;
 
-            TimeSpan time1;
             try
             {
-                time1 = new TimeSpan(0, 0, 60);
                 // This bounds how long the client waits for the search; it is not a server-side
                 // time limit.
-                dsFilter.ClientTimeout = time1;
+                dsFilter.ClientTimeout = new TimeSpan(0, 0, 60);
             }
             catch (System.Exception ex)
             {
@@ -851,14 +845,11 @@ namespace PMHelpDesk
                 return;
             }
 
-            string querypath = "(objectCategory=user)";
-
-            dsFilter.Filter = querypath;
+            dsFilter.Filter = "(objectCategory=user)";
             // Only this second filter is in effect. It limits the results to user-class person
             // objects.
             dsFilter.Filter = "(&(objectCategory=person)(objectClass=user))";
-            int count = 0;
-            string y, x;
+            string accountName, entryName;
 
             try
             {
@@ -870,12 +861,11 @@ namespace PMHelpDesk
                     // Each list entry has the form "sAMAccountName (rest of name)". An entry name
                     // such as "CN=John Smith" loses its first three characters, giving "jsmith
                     // (John Smith)".
-                    y = resultPropertyCollection["samaccountname"][0] + " (";
-                    x = searchResult.GetDirectoryEntry().Name;
-                    x = x.Remove(0, 3);
-                    x = y + x + ")";
-                    LST_ADUsers.Items.Add(x);
-                    count++;
+                    accountName = resultPropertyCollection["samaccountname"][0] + " (";
+                    entryName = searchResult.GetDirectoryEntry().Name;
+                    entryName = entryName.Remove(0, 3);
+                    entryName = accountName + entryName + ")";
+                    LST_ADUsers.Items.Add(entryName);
                 }
             }
             catch (System.Runtime.InteropServices.COMException ce)
@@ -922,8 +912,8 @@ namespace PMHelpDesk
             {
                 // If the key is absent, OpenSubKey returns null and the chained call throws. The
                 // empty catch then leaves installdir null.
-                installdir = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\" +
-                    "Obrotro\\MetaFrame Password Manager").GetValue("ProductInstallPath").ToString();
+                installdir = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(
+                    "Software\\Obrotro\\MetaFrame Password Manager").GetValue("ProductInstallPath").ToString();
             }
             catch
             {
@@ -950,14 +940,12 @@ namespace PMHelpDesk
 
         public ExecutionModeType ExecutionMode
         {
-            // The literal must match an enum member name exactly, or Enum.Parse throws
-            // ArgumentException.
-            get { return (ExecutionModeType)Enum.Parse(typeof(ExecutionModeType), "synchronous"); }
+            get { return ExecutionModeType.synchronous; }
         }
 
         public ReturnDataType ReturnData
         {
-            get { return (ReturnDataType)Enum.Parse(typeof(ReturnDataType), "everything"); }
+            get { return ReturnDataType.everything; }
         }
 
         private bool UseNTLMAuthSvc
@@ -1089,17 +1077,11 @@ namespace PMHelpDesk
         /// </summary>
         private string SplitUsername(string FUsername)
         {
-            string strFUsername = FUsername;
             string[] strPathPieces;
-            string strUsername;
 
-            strPathPieces = strFUsername.Split(' ');
+            strPathPieces = FUsername.Split(' ');
 
-            strUsername = "";
-
-            strUsername = strPathPieces[0];
-
-            return strUsername;
+            return strPathPieces[0];
         }
         private void BTN_ADSelSgl_Click(object sender, EventArgs e)
         {
@@ -1109,20 +1091,20 @@ namespace PMHelpDesk
                 MessageBox.Show("No names have been selected.", "Obrotro Password Manager HelpDesk", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            string string3 = LST_ADUsers.Items[index].ToString();
-            string string4 = SplitUsername(string3);
+            string entry = LST_ADUsers.Items[index].ToString();
+            string username = SplitUsername(entry);
             int i;
             int item_found = 0;
             // Duplicates are matched on the account name alone, by exact case-sensitive string
             // comparison.
             for (i = 0; i <= (LST_ADUsersSel.Items.Count - 1); i++)
             {
-                if (string4 == LST_ADUsersSel.Items[i].ToString())
+                if (username == LST_ADUsersSel.Items[i].ToString())
                     item_found = 1;
             }
             if (item_found == 0)
             {
-                LST_ADUsersSel.Items.Add(string4);
+                LST_ADUsersSel.Items.Add(username);
             }
             else
             {
