@@ -123,58 +123,51 @@ namespace PMHelpDesk
 
 
         /// <summary>
-        /// Returns the node containing the spml file.
+        /// Returns the node containing the spml file. Any failure in reading, transforming or
+        /// parsing goes back to the caller.
         /// </summary>
         public static XmlDocument ConvertToSpml(string filename, string authToken)
         {
-            try
+            XmlReaderSettings documentSettings = new XmlReaderSettings();
+            // DTDs in the input are parsed, but with no resolver an external DTD or entity is
+            // not fetched.
+            documentSettings.DtdProcessing = DtdProcessing.Parse;
+            documentSettings.XmlResolver = null;
+            XPathDocument documentXml;
+            using (XmlReader documentReader = XmlReader.Create(filename, documentSettings))
             {
-                XmlReaderSettings documentSettings = new XmlReaderSettings();
-                // DTDs in the input are parsed, but with no resolver an external DTD or entity is
-                // not fetched.
-                documentSettings.DtdProcessing = DtdProcessing.Parse;
-                documentSettings.XmlResolver = null;
-                XPathDocument documentXml;
-                using (XmlReader documentReader = XmlReader.Create(filename, documentSettings))
-                {
-                    documentXml = new XPathDocument(documentReader);
-                }
-
-                StringWriter sw = new StringWriter();
-
-                Stream xsltStream = typeof(BatchRequestBuilder).Assembly.GetManifestResourceStream(c_resourceNameSpace + "cpm-spml-provision.xslt");
-                XmlTextReader xsltReader = new XmlTextReader(xsltStream);
-
-                //Add the parameters
-                XsltArgumentList xslArgument = new XsltArgumentList();
-                // Bound to a stylesheet parameter named authToken in no namespace; the stylesheet
-                // must declare it under that name.
-                xslArgument.AddParam("authToken", "", authToken);
-
-                XslCompiledTransform transformer = new XslCompiledTransform();
-                // Null settings mean the default XSLT settings, and a null resolver leaves imports
-                // and includes unresolved.
-                transformer.Load(xsltReader, null, null);
-                transformer.Transform(documentXml, xslArgument, sw);
-                sw.Flush();
-                xsltReader.Close();
-                sw.Close();
-                XmlDocument outDoc = new XmlDocument();
-                /* fix for broken XMLNS */
-                string fromText = "http://obrotro.com/Provision/Import";
-                string toText = "http://obrotro.com/Provision";
-
-                // The replace is textual, so every occurrence of that string changes, including in
-                // text or attribute values.
-                outDoc.LoadXml(sw.ToString().Replace(fromText, toText));
-
-                return outDoc;
+                documentXml = new XPathDocument(documentReader);
             }
-            catch(Exception)
-            {
-                // Any failure in reading, transforming or parsing goes back to the caller.
-                throw;
-            }
+
+            StringWriter sw = new StringWriter();
+
+            Stream xsltStream = typeof(BatchRequestBuilder).Assembly.GetManifestResourceStream(c_resourceNameSpace + "cpm-spml-provision.xslt");
+            XmlTextReader xsltReader = new XmlTextReader(xsltStream);
+
+            //Add the parameters
+            XsltArgumentList xslArgument = new XsltArgumentList();
+            // Bound to a stylesheet parameter named authToken in no namespace; the stylesheet
+            // must declare it under that name.
+            xslArgument.AddParam("authToken", "", authToken);
+
+            XslCompiledTransform transformer = new XslCompiledTransform();
+            // Null settings mean the default XSLT settings, and a null resolver leaves imports
+            // and includes unresolved.
+            transformer.Load(xsltReader, null, null);
+            transformer.Transform(documentXml, xslArgument, sw);
+            sw.Flush();
+            xsltReader.Close();
+            sw.Close();
+            XmlDocument outDoc = new XmlDocument();
+            /* fix for broken XMLNS */
+            string fromText = "http://obrotro.com/Provision/Import";
+            string toText = "http://obrotro.com/Provision";
+
+            // The replace is textual, so every occurrence of that string changes, including in
+            // text or attribute values.
+            outDoc.LoadXml(sw.ToString().Replace(fromText, toText));
+
+            return outDoc;
         }
 
         /// <summary>
